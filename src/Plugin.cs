@@ -52,7 +52,7 @@ namespace Test
 
         public void Start()
         {
-            if (_initialized)
+            if (!_initialized)
             {
                 _initialized = true;
                 Init();
