@@ -32,7 +32,7 @@ namespace Test
         /// </summary>
         static Plugin()
         {
-            mls = Logger.CreateLogSource(modGUID);
+            mls = BepInEx.Logging.Logger.CreateLogSource(modGUID);
             _harmony = new Harmony(modGUID);
         }
 

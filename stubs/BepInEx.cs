@@ -1,6 +1,7 @@
 // Stand-in for BepInEx, the plug-in loader, which is not to be had here: a plain stand-in with only the
 // members this mod calls. Log sources write their lines to standard output.
 using System;
+using BepInEx.Logging;
 using UnityEngine;
 
 namespace BepInEx
@@ -15,6 +16,10 @@ namespace BepInEx
 
     public class BaseUnityPlugin : MonoBehaviour
     {
+        /// <summary>
+        /// The plug-in's own log source. Inside a plug-in this name stands before the static Logging.Logger class.
+        /// </summary>
+        protected ManualLogSource Logger => Logging.Logger.CreateLogSource(GetType().Name);
     }
 }
 
