@@ -1,5 +1,5 @@
 // Stand-in for BepInEx, the plug-in loader, which is not to be had here: a plain stand-in with only the
-// members this mod calls. Log sources write their lines to standard output.
+// members this mod calls or names. Log sources write their lines to standard output.
 using System;
 using BepInEx.Logging;
 using UnityEngine;
