@@ -22,7 +22,7 @@ namespace Test
         private static Harmony _harmony;
 
         private bool _initialized;
-        private static Plugin istance;
+        private static Plugin instance;
 
         public static ManualLogSource mls;
 
@@ -38,9 +38,9 @@ namespace Test
 
         void Awake()
         {
-            if (istance == null)
+            if (instance == null)
             {
-                istance = this;
+                instance = this;
             }
 
             // PatchAll applies every Harmony-attributed patch class found in this assembly.
